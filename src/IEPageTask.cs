@@ -96,9 +96,7 @@ namespace StatisticsBrowser
 
         public void _Stop()
         {
-            // Stopping sets the status to Started, not Stoped, so Status never returns to its
-            // initial value after a run.
-            _status = EggStatus.Started;
+            _status = EggStatus.Stoped;
         }
 
         public void _ProcessMessage(string s)
