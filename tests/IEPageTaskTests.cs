@@ -15,7 +15,8 @@ namespace StatisticsBrowser.Tests
     /// </summary>
     public class IEPageTaskTests : IDisposable
     {
-        private const string KeyPath = @"HKEY_CLASSES_ROOT\http\shell\open\command";
+        private const string SubKey = @"http\shell\open\command";
+        private const string KeyPath = @"HKEY_CLASSES_ROOT\" + SubKey;
         private readonly object _original = Registry.GetValue(KeyPath, "", null);
         private readonly IEPageTask _egg = new IEPageTask();
         private readonly List<string> _records = new List<string>();
@@ -33,7 +34,7 @@ namespace StatisticsBrowser.Tests
         private static void SetBrowser(object command)
         {
             if (command == null)
-                Registry.ClassesRoot.DeleteSubKey(@"http\shell\open\command", false);
+                Registry.ClassesRoot.DeleteSubKey(SubKey, false);
             else
                 Registry.SetValue(KeyPath, "", command);
         }
