@@ -55,6 +55,10 @@ namespace StatisticsBrowser
                         catch (Exception)//出现异常跳过（ModuleName）
                         {
                         }
+                        finally
+                        {
+                            P1[i].Dispose();
+                        }
                     }
                 }
             }
