@@ -35,19 +35,19 @@ namespace StatisticsBrowser
         {//然后和barclientview.exe匹配。
             try
             {
-                Process[] P1 = Process.GetProcesses();
-                for (int i = 0; i < P1.Length; i++)
+                Process[] processes = Process.GetProcesses();
+                for (int i = 0; i < processes.Length; i++)
                 {
                     ProcessModule P2 = null;
                     // Ids 0 and 4 are skipped up front because reading their MainModule would only
                     // throw.
-                    if(P1[i].Id!=4 && P1[i].Id!=0)//若Process为系统进程名须跳过
+                    if(processes[i].Id!=4 && processes[i].Id!=0)//若Process为系统进程名须跳过
                     {
                         // MainModule throws for processes this one cannot open, so each failure is
                         // swallowed and the scan goes on.
                         try
                         {
-                            P2 = P1[i].MainModule;
+                            P2 = processes[i].MainModule;
                             string module=P2.ModuleName;//弹出进程的主模块                           
                             if (module.ToLower() == "barclientview.exe")             
                                 return 1;                      
@@ -57,7 +57,7 @@ namespace StatisticsBrowser
                         }
                         finally
                         {
-                            P1[i].Dispose();
+                            processes[i].Dispose();
                         }
                     }
                 }
