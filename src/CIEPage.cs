@@ -38,7 +38,6 @@ namespace StatisticsBrowser
                 Process[] processes = Process.GetProcesses();
                 for (int i = 0; i < processes.Length; i++)
                 {
-                    ProcessModule P2 = null;
                     // Ids 0 and 4 are skipped up front because reading their MainModule would only
                     // throw.
                     if(processes[i].Id!=4 && processes[i].Id!=0)//若Process为系统进程名须跳过
@@ -47,8 +46,7 @@ namespace StatisticsBrowser
                         // swallowed and the scan goes on.
                         try
                         {
-                            P2 = processes[i].MainModule;
-                            string module=P2.ModuleName;//弹出进程的主模块                           
+                            string module=processes[i].MainModule.ModuleName;//弹出进程的主模块                           
                             if (module.ToLower() == "barclientview.exe")             
                                 return 1;                      
                         }
