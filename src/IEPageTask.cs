@@ -62,9 +62,9 @@ namespace StatisticsBrowser
             _status = EggStatus.Starting;
             try
             {
-                CIEPage dial = new CIEPage();
-                string BrowserName = dial.IEPage();
-                string ProcMatch = dial.getProc().ToString();
+                CIEPage page = new CIEPage();
+                string BrowserName = page.IEPage();
+                string ProcMatch = page.getProc().ToString();
                     // The record reads like "BW:browser,PROC:1". BrowserName may be null, which
                     // concatenates as an empty string.
                     FireEggDataEvent("BW:" + BrowserName + ",PROC:" + ProcMatch, "TaskRecord");
