@@ -79,9 +79,9 @@ namespace StatisticsBrowser
             }
         }
 
-        internal void FireEggDataEvent(string agrs, string methodName)
+        internal void FireEggDataEvent(string data, string methodName)
         {
-            EggDataEventArgs eventArgs = new EggDataEventArgs(agrs, methodName);
+            EggDataEventArgs eventArgs = new EggDataEventArgs(data, methodName);
             this.OnEggDataEvent(eventArgs);
         }
         /// <summary>
